@@ -57,7 +57,7 @@ namespace UnityEngine
 
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
-			List<T> found = new List<T>(components.FindAll(c => c is T).ConvertAll(c => (T)c));
+			List<T> found = components.FindAll(c => c is T).ConvertAll(c => (T)c);
 			foreach (Transform child in transform.children)
 				found.AddRange(child.gameObject.GetComponentsInChildren<T>());
 			return found.ToArray();
