@@ -85,9 +85,9 @@ public class Football : MonoBehaviour
 		this.renderer.material.shader = shader;
 		Color color1 = this.renderer.material.color;
 
-		color1.r = 255;
-		color1.g = 255;
-		color1.b = 255;
+		color1.r = 1;
+		color1.g = 1;
+		color1.b = 1;
 		color1.a = 0.0f;
 		
 		// Only the ball tween gets a completion callback. DestroyFootball removes both the ball
@@ -97,9 +97,9 @@ public class Football : MonoBehaviour
 		
 		shadowClone.renderer.material.shader = shader;
 		Color color = this.shadowClone.renderer.material.color;
-		color.r = 255;
-		color.g = 255;
-		color.b = 255;
+		color.r = 1;
+		color.g = 1;
+		color.b = 1;
 		color.a = 0.0f;
 		
 		shadowTweener = HOTween.To(shadowClone.renderer.material, animationDuration, new TweenParms().Prop("color", color));

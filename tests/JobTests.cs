@@ -95,6 +95,8 @@ public class JobTests
 		Run(66);
 		Assert.InRange(ball.renderer.material.color.a, 0.4f, 0.6f);
 		Assert.InRange(shadow.renderer.material.color.a, 0.4f, 0.6f);
+		Assert.Equal(1, ball.renderer.material.color.r);
+		Assert.Equal(1, shadow.renderer.material.color.r);
 		Run(66);
 		Assert.Null(Ball);
 		Assert.Null(Shadow);
