@@ -15,8 +15,7 @@ public class ShootingTrigger : MonoBehaviour
         // This matches only objects with the default clone name of an instantiated player.
         if (other.gameObject.name == "player(Clone)")
         {   
-            var playerObj = other.gameObject;
-            playerObj.SendMessage("ShootFootball");
+            other.gameObject.SendMessage("ShootFootball");
         }       
     }
 }
