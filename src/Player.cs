@@ -41,8 +41,7 @@ public class Player : MonoBehaviour
         footballClone.transform.parent = transform;
         // The ball is a child, so this local offset carries it along in front of the running
         // player.
-        Vector3 footballInitialPos = new Vector3(0, 1, 1.6f);
-        footballClone.transform.localPosition = footballInitialPos;
+        footballClone.transform.localPosition = new Vector3(0, 1, 1.6f);
         currPlayerState = PlayerState.Running;
     }
 	
