@@ -83,26 +83,26 @@ public class Football : MonoBehaviour
 		float animationDuration = 2.0f;
 
 		this.renderer.material.shader = shader;
-		Color color1 = this.renderer.material.color;
+		Color ballColor = this.renderer.material.color;
 
-		color1.r = 1;
-		color1.g = 1;
-		color1.b = 1;
-		color1.a = 0.0f;
+		ballColor.r = 1;
+		ballColor.g = 1;
+		ballColor.b = 1;
+		ballColor.a = 0.0f;
 		
 		// Only the ball tween gets a completion callback. DestroyFootball removes both the ball
 		// and the shadow, so the shadow tween needs none.
-		TweenParms tp = new TweenParms().Prop("color", color1).OnComplete(DestroyFootball);
+		TweenParms tp = new TweenParms().Prop("color", ballColor).OnComplete(DestroyFootball);
 		ballTweener = HOTween.To(this.renderer.material, animationDuration, tp);
 		
 		shadowClone.renderer.material.shader = shader;
-		Color color = this.shadowClone.renderer.material.color;
-		color.r = 1;
-		color.g = 1;
-		color.b = 1;
-		color.a = 0.0f;
+		Color shadowColor = this.shadowClone.renderer.material.color;
+		shadowColor.r = 1;
+		shadowColor.g = 1;
+		shadowColor.b = 1;
+		shadowColor.a = 0.0f;
 		
-		shadowTweener = HOTween.To(shadowClone.renderer.material, animationDuration, new TweenParms().Prop("color", color));
+		shadowTweener = HOTween.To(shadowClone.renderer.material, animationDuration, new TweenParms().Prop("color", shadowColor));
 	}
 
 	void DestroyFootball()
